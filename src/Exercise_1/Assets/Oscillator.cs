@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [DisallowMultipleComponent]
-public class Oscilator : MonoBehaviour
+public class Oscillator : MonoBehaviour
 {
     [SerializeField]
     Vector3 movementVector = new Vector3(90,0f,0f);
