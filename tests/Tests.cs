@@ -18,7 +18,7 @@ public class Tests
     [InlineData("hit Friendly", "sound none []")]
     [InlineData("hit Finish|hit Rock|45", "scene 0 rocket (0.00, 0.00, 0.00) nose (0.00, 1.00, 0.00) sound levelWin [win]")]
     [InlineData("hit Finish|55", "scene 1 rocket")]
-    [InlineData("space 30|hit Rock", "sound crash [crash]")]
+    [InlineData("space 30|hit Rock|45", "sound crash [crash]")]
     [InlineData("LoadNextScene|space 30|hit Rock|55", "scene 1 rocket (0.00, 0.00, 0.00)")]
     [InlineData("50", "obstacle (0.00, 0.00, 0.00) facing (0.00, 0.00, -1.00)")]
     [InlineData("100", "obstacle (90.00, 0.00, 0.00) facing (0.00, 0.00, 1.00)")]
