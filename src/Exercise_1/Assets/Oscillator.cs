@@ -60,7 +60,7 @@ public class Oscillator : MonoBehaviour
             currAng = new Vector3(0f,0f,0f);  
         }
 
-        transform.localRotation = Quaternion.Euler(currAng);;
+        transform.localRotation = Quaternion.Euler(currAng);
     }
 
 
